@@ -33,9 +33,7 @@ public class Timer : MonoBehaviour
 
             if(countDelta >= 1){
                 timeValue -= 1;
-                // Resetting to zero drops the fraction past one second, so the countdown runs
-                // slightly slow.
-                countDelta = 0;
+                countDelta -= 1;
             }
         }
 

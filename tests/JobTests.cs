@@ -70,9 +70,9 @@ public class JobTests
     {
         Run();
         var timer = Timer.instance;
-        Time.Frame(1);
-        Assert.Equal("00:59", timer.timerText.text);
-        for (int i = 0; i < 60; i++) Time.Frame(1);
+        for (int i = 0; i < 4; i++) Time.Frame(0.75f);
+        Assert.Equal("00:57", timer.timerText.text);
+        for (int i = 0; i < 76; i++) Time.Frame(0.75f);
         Assert.True(timer.GameOverPanel.activeSelf);
         timer.GameOverPanel.SetActive(false);
         Time.Frame(1);
