@@ -59,10 +59,10 @@ public class JobTests
     public void HowToPlayPanelOpensOnlyAfterItsClipEnds(string button, string opener)
     {
         Run("CaraBermain " + button, "CaraBermain " + opener, "wait 1.4");
-        Func<GameObject, bool> shown = obj => obj.name.StartsWith("Cara") && obj.activeSelf;
-        Assert.Empty(GameObject.scene.Where(shown));
+        Predicate<GameObject> shown = obj => obj.name.StartsWith("Cara") && obj.activeSelf;
+        Assert.DoesNotContain(GameObject.scene, shown);
         Time.Frame(0.2f);
-        Assert.Equal("Cara" + button, GameObject.scene.Single(shown).name);
+        Assert.Equal("Cara" + button, GameObject.scene.FindAll(shown).Single().name);
     }
 
     [Fact]
